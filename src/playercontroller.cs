@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class playercontroller : MonoBehaviour
+{
+
+    public static playercontroller Obj;
+
+    void Awake()
+    {
+        Obj = this;
+    }
+}
