@@ -50,13 +50,13 @@ public class Modeselectionpage : MonoBehaviour
         // Integer Random.Range excludes the max: 1..99, and values 41..99 give night, 59 of 99.
         int surpriseNum = Random.Range(1, 100);
         // Gives 1..9; values 5..9 give two-way traffic, 5 of 9.
-        int twowayprimumcheck = Random.Range(1, 10);
+        int twowayNum = Random.Range(1, 10);
         if (surpriseNum > 40)
         {
             Menupage.Nightmode = true;
         }
 
-        if (twowayprimumcheck > 4)
+        if (twowayNum > 4)
         {
             Menupage.Checkistwoway = true;
         }
