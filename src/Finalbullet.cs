@@ -117,7 +117,7 @@ public class Finalbullet : MonoBehaviour {
 
 		Followcamera.fieldOfView = Mathf.Clamp(Followcamera.fieldOfView , 15 , 80);
 
-		Bullettransform.transform.Rotate(0,0, 50);
+		Bullettransform.Rotate(0,0, 50);
 
 		// Looks only 0.5 units ahead, so a step larger than that can pass through a thin collider.
 		if(Physics.Raycast(transform.position, transform.forward, out hit, .5f )){

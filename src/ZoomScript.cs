@@ -42,7 +42,7 @@ public class ZoomScript : MonoBehaviour
 
     void Update()
     {
-        if (Touch_Enable == true)
+        if (Touch_Enable)
         {
             Pos_Touch = Camera.main.ScreenToViewportPoint(Input.mousePosition);
             if (Pos_Touch.y <= Height_Max && Pos_Touch.y >= Height_Min)
